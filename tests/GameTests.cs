@@ -67,33 +67,17 @@ public class GameTests
         Assert.DoesNotContain("Middle Card: back", screen);
     }
 
-    [Fact]
-    public void One_and_ace_allow_only_mids()
+    [Theory]
+    [InlineData(14, 1, "High", "You can only choose Mids when 1 and Ace are showing.", "Help, Deal, Mids", "Mids", "You Won! Middle card is between Left and Right.")]
+    [InlineData(7, 7, "High", "With two identical outer cards, Mids or a tie should be selected.", "Help, Deal, Mids, Tie", "Tie", "It is a tie !!! ")]
+    [InlineData(6, 7, "Mids", "You can't choose Mids with consecutive outer cards.", "Help, Deal, High, Low", "Low", "You Won! Middle card is lower than both Left and Right.")]
+    public void A_blocked_bet_warns_and_leaves_only_the_bets_its_rule_allows(float left, float right, string blocked, string warning, string open, string allowed, string result)
     {
-        Deal(14, 5, 1);
-        string screen = Program.Play("High");
-        Assert.Contains("Warning: You can only choose Mids when 1 and Ace are showing.", screen);
-        Assert.EndsWith("Buttons: Help, Deal, Mids", screen);
-        Assert.Contains("between", Program.Play("Mids"));
-    }
-
-    [Fact]
-    public void Equal_outer_cards_block_high_and_show_the_tie_call_that_ends_the_round()
-    {
-        Deal(7, 5, 7);
-        string screen = Program.Play("High");
-        Assert.Contains("Warning: With two identical outer cards, Mids or a tie should be selected.", screen);
-        Assert.EndsWith("Buttons: Help, Deal, Mids, Tie", screen);
-        Assert.Contains("Result: It is a tie !!! ", Program.Play("Tie"));
-    }
-
-    [Fact]
-    public void Consecutive_outer_cards_block_mids()
-    {
-        Deal(6, 2, 7);
-        string screen = Program.Play("Mids");
-        Assert.Contains("Warning: You can't choose Mids with consecutive outer cards.", screen);
-        Assert.EndsWith("Buttons: Help, Deal, High, Low", screen);
+        Deal(left, 2, right);
+        string screen = Program.Play(blocked);
+        Assert.Contains("Warning: " + warning, screen);
+        Assert.EndsWith("Buttons: " + open, screen);
+        Assert.Contains("Result: " + result, Program.Play(allowed));
     }
 
     [Fact]
