@@ -22,6 +22,11 @@ public class gamemanager : MonoBehaviour
     public GameObject gameOver;
     public GameObject starting;
     /// <summary>
+    /// Static, so it outlives the scene reload: set by restartGame, it keeps the start panel hidden
+    /// in the new scene.
+    /// </summary>
+    static bool restarted;
+    /// <summary>
     /// Looks the cards up by scene object name, replacing anything set in the inspector; renaming
     /// those objects makes GetComponent run on null.
     /// </summary>
@@ -35,6 +40,10 @@ public class gamemanager : MonoBehaviour
         MidsButton.onClick.AddListener(HandleMidButton);
         LowButton.onClick.AddListener(HandleLowButton);
         Tie.onClick.AddListener(tieing);
+        if (restarted)
+        {
+            starting.SetActive(false);
+        }
     }
 
 
@@ -261,12 +270,13 @@ public class gamemanager : MonoBehaviour
         return true;
     }
     /// <summary>
-    /// Reloading the scene rebuilds every object, re-dealing all three cards.
+    /// Reloading the scene rebuilds every object, re-dealing all three cards; the new scene opens
+    /// without the start panel.
     /// </summary>
     public void restartGame()
     {
+        restarted = true;
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
-        starting.SetActive(false);
     }
 
     public void start()

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -7,6 +8,15 @@ using Xunit;
 /// </summary>
 public class GameTests
 {
+    /// <summary>
+    /// Each test starts the game as a fresh run would, with the restart flag that outlives a scene
+    /// reload cleared.
+    /// </summary>
+    public GameTests()
+    {
+        typeof(gamemanager).GetField("restarted", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+    }
+
     private static void Deal(float left, float middle, float right)
     {
         Program.Load();
@@ -90,13 +100,14 @@ public class GameTests
     }
 
     [Fact]
-    public void Restart_builds_a_new_scene_with_fresh_draws_and_the_intro_on_top()
+    public void Restart_builds_a_new_scene_with_fresh_draws_and_the_table_on_top()
     {
         Deal(3, 9, 7);
         Program.Play("High");
         LeftCard before = Program.leftCard;
         string screen = Program.Play("Restart");
-        Assert.StartsWith("[Intro] Left Card: back, Middle Card: back, Right Card: back", screen);
+        Assert.StartsWith("[Table] Left Card: back, Middle Card: back, Right Card: back", screen);
+        Assert.EndsWith("Buttons: Help, Deal", screen);
         Assert.NotSame(before, Program.leftCard);
         Assert.InRange(Program.leftCard.LeftcardRank, 1, 14);
         Assert.InRange(Program.rightCard.RightCardRank, 1, 14);
